@@ -6,9 +6,8 @@ using Stars;
 internal partial class Module1
 {
     /// <summary>
-    /// v chooses one of ten flag fields, 0 through 9, that sit 4 bytes apart from offset 28. Slots
-    /// 2 and 3 are swapped: v==2 reads offset 40 and v==3 reads offset 36. Any other v leaves d
-    /// false.
+    /// v chooses one of ten flag fields, 0 through 9, that sit 4 bytes apart from offset 28. Any
+    /// other v leaves d false.
     /// </summary>
     internal static unsafe void ApplyFlagToSlot(PageManager* c, int v) {
 		bool d = default;
@@ -30,7 +29,7 @@ internal partial class Module1
 			d = f != 0;
 		} else if (v == 2) {
 			int h;
-			if (!dxt(*(int*)((byte*)c + 40))) {
+			if (!dxt(*(int*)((byte*)c + 36))) {
 				h = 0;
 			} else {
 				h = 1;
@@ -38,7 +37,7 @@ internal partial class Module1
 			d = h != 0;
 		} else if (v == 3) {
 			int i;
-			if (!dxt(*(int*)((byte*)c + 36))) {
+			if (!dxt(*(int*)((byte*)c + 40))) {
 				i = 0;
 			} else {
 				i = 1;
