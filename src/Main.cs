@@ -81,7 +81,7 @@ internal partial class Module1
 					if (list == 0) {
 						break;
 					}
-					foreach (string row in line.Split(' ').Skip(2).Where(r => r != "")) {
+					foreach (string row in line.Split(' ').Where(r => r != "").Skip(2)) {
 						AddItem(list, row.TrimStart('-'), row.StartsWith("-"));
 					}
 					if (list == (int)tree) {
