@@ -95,7 +95,7 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Appends f to the app-domain exit list; -1 when the list's 4-byte entries are all taken.
+	/// Appends f to the app-domain exit list; -1 when its block (4 bytes for each of its size) is full.
 	/// </summary>
 	internal static unsafe int _atexit_m_appdomain(delegate*<void> f) {
 		if ((byte*)__onexitend_app_domain + sizeof(IntPtr) > (byte*)__onexitbegin_app_domain + 4 * __exit_list_size_app_domain) {
